@@ -1,0 +1,4 @@
+namespace INIReader
+{
+	internal enum eModes { unknown=0, visuals, elements, grid, gdi, gdiplus };
+}
