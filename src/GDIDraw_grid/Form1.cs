@@ -604,6 +604,12 @@ namespace GDIDraw
 		}
 		#endregion
 
+		//! The main entry point for the application.
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new Form1());
+		}
 
 		//! This does what the name says
 		/*!

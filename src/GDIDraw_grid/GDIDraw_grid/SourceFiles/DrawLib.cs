@@ -5,11 +5,6 @@ namespace GDIDraw
 
 #region Enums from Native Framework Methods
 
-	public enum BackgroundMode : int
-	{
-		TRANSPARENT = 1
-	}
-
 	public struct POINT
 	{
 		public int x;
