@@ -97,7 +97,7 @@ namespace GDIDraw
 		//! if true, the clock will run
 		bool m_bRunIt;
 		//! the tick count when the cycle is started
-		int m_CycleStartTick;
+		int m_CycleStartTick = Environment.TickCount;
 		//! how long one cycle takes
 		int m_CycleTime;
 
@@ -1081,7 +1081,7 @@ namespace GDIDraw
 			else
 			{
 				m_iSpacers = 0;
-				m_ColumnCount = 17;
+				m_ColumnCount = 18;
 				m_gridSize = 877;
 			}
 			m_CellsUD.Value = m_gridSize;
