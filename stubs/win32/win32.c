@@ -207,12 +207,12 @@ int LineTo(void *hdc, int x, int y)
 	return 1;
 }
 
-static int Fill(void *graphics, uint32_t color, int x, int y, int width, int height)
+static void Fill(void *graphics, uint32_t color, int x, int y, int width, int height)
 {
 	void *brush;
 	GdipCreateSolidFill(Argb(color), &brush);
 	GdipFillRectangleI(graphics, brush, x, y, width, height);
-	return GdipDeleteBrush(brush);
+	GdipDeleteBrush(brush);
 }
 
 int FillRect(void *hdc, const RECT *rect, void *handle)

@@ -17,19 +17,18 @@ namespace GDIDraw_grid.Tests
 	{
 		Form1 m_Form;
 
-		Form1 Start()
+		void Start()
 		{
 			m_Form = new Form1();
 			m_Form.Show();
 			Pump(300);
-			return m_Form;
 		}
 
 		public void Dispose()
 		{
 			if(m_Form != null)
 			{
-				Find<CheckBox>("m_RunIt").Checked = false;
+				Run(false);
 				m_Form.Dispose();
 			}
 		}
@@ -59,7 +58,7 @@ namespace GDIDraw_grid.Tests
 			return false;
 		}
 
-		//! the cell's 71x18 box as it is on the screen
+		//! the cell's 71x18 box, and its spacer gap, as it is on the screen
 		Bitmap Grab(int _cell, int _columns = 18, int _spacers = 0)
 		{
 			Point at = new Point(_cell % _columns * (71 + _spacers), _cell / _columns * (18 + _spacers));
