@@ -204,8 +204,9 @@ namespace GDIDraw
 			m_RunIt.Checked = m_bRunIt;
 			m_CheckRender.Checked = m_bRender;
 			m_CheckBK.Checked = m_bDrawBackground;
+			int cells = m_gridSize;
 			m_CheckSpacer.Checked = m_iSpacers != 0;
-			m_CellsUD.Value = m_gridSize;
+			m_CellsUD.Value = cells;
 			switch(mode)
 			{
 				case INIReader.eModes.gdi:

@@ -185,7 +185,7 @@ namespace GDIDraw_grid.Tests
 			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			string current = Environment.CurrentDirectory;
 			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, Environment.GetCommandLineArgs()[1]), "[Options]\nMode=gdi\nRun=1\nInterval=50\nUpdates=20\nCells=500\nDrawBorders=0\n");
+			File.WriteAllText(Path.Combine(folder, Environment.GetCommandLineArgs()[1]), "[Options]\nMode=gdi\nRun=1\nInterval=50\nUpdates=20\nCells=500\nDrawBorders=0\nUseSpacers=1\n");
 			Environment.CurrentDirectory = folder;
 			try
 			{
@@ -199,6 +199,7 @@ namespace GDIDraw_grid.Tests
 			Assert.Equal("WinForms Drawing Test (GDI)", m_Form.Text);
 			Assert.True(Find<CheckBox>("m_RunIt").Checked);
 			Assert.False(Find<CheckBox>("m_CheckBorder").Checked);
+			Assert.True(Find<CheckBox>("m_CheckSpacer").Checked);
 			Assert.Equal(500, Find<NumericUpDown>("m_CellsUD").Value);
 			Assert.StartsWith("20 updates every 50 mSec 500 cells", Find<Label>("m_summary").Text);
 			Assert.True(WaitFor(() => Pixel(0, 0, 9).ToArgb() == Color.PowderBlue.ToArgb()));
