@@ -755,20 +755,20 @@ namespace GDIDraw
 					if(m_bDrawText)
 					{
 						hOld = SelectObject(hDC, m_hFont);
-						uint imode = SetBkColor(hDC, (uint)m_ColorAPI[m_iBackColor]);
+						uint oldbkcol = SetBkColor(hDC, (uint)m_ColorAPI[m_iBackColor]);
 						uint oldtcol = SetTextColor(hDC,(uint)m_ColorAPITX[m_iTextColor]);
-						int iold = 0;
+						int oldbkmode = 0;
 						if(!m_bDrawBackground)
 						{
-							iold = SetBkMode(hDC,BackgroundMode.TRANSPARENT);
+							oldbkmode = SetBkMode(hDC,BackgroundMode.TRANSPARENT);
 						}
 						TextOut(hDC,left + 40,top + 2,text,text.Length);
-						if(iold != 0)
+						if(oldbkmode != 0)
 						{
-							SetBkMode(hDC,(BackgroundMode)iold);
+							SetBkMode(hDC,(BackgroundMode)oldbkmode);
 						}
 						SelectObject(hDC, hOld);
-						SetBkColor(hDC,imode);
+						SetBkColor(hDC,oldbkcol);
 						SetTextColor(hDC,oldtcol);
 					}
 					graph.ReleaseHdc();
